@@ -6,6 +6,8 @@ using Autodesk.AutoCAD.Runtime;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
 
+[assembly:CommandClassAttribute(typeof(sydanix.zzbdimad))]
+
 namespace sydanix
 {
     public class zzbdimad
