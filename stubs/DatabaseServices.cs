@@ -149,8 +149,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>Whether the entity lies in or crosses the rectangle.</summary>
         internal virtual bool Crosses(double x0, double y0, double x1, double y1) => false;
-
-        internal static bool Inside(Point3d p, double x0, double y0, double x1, double y1) => p.X >= x0 && p.X <= x1 && p.Y >= y0 && p.Y <= y1;
     }
 
     public class Line : Entity
@@ -224,6 +222,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         Point3d At(double degrees) => new Point3d(Center.X + Radius * Math.Cos(degrees * Math.PI / 180), Center.Y + Radius * Math.Sin(degrees * Math.PI / 180), 0);
 
         static double Turn(double degrees) => (degrees % 360 + 360) % 360;
+
+        static bool Inside(Point3d p, double x0, double y0, double x1, double y1) => p.X >= x0 && p.X <= x1 && p.Y >= y0 && p.Y <= y1;
 
         // An end inside, or a point of the arc on an edge.
         internal override bool Crosses(double x0, double y0, double x1, double y1)

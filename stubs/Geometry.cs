@@ -43,8 +43,7 @@ namespace Autodesk.AutoCAD.Geometry
 
     public struct Tolerance
     {
-        public Tolerance(double equalVector, double equalPoint) { EqualVector = equalVector; EqualPoint = equalPoint; }
-        public double EqualVector { get; }
-        public double EqualPoint { get; }
+        internal readonly double EqualPoint; // points this near are equal; only points are compared here
+        public Tolerance(double equalVector, double equalPoint) { EqualPoint = equalPoint; }
     }
 }
