@@ -106,8 +106,11 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         /// <summary>Every entity that lies in or crosses the rectangle, its corners in any order.</summary>
-        public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2) =>
-            Result(database.Model.Entities.Where(id => ((Entity)database[id]).Crosses(Math.Min(pt1.X, pt2.X), Math.Min(pt1.Y, pt2.Y), Math.Max(pt1.X, pt2.X), Math.Max(pt1.Y, pt2.Y))));
+        public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2)
+        {
+            double x0 = Math.Min(pt1.X, pt2.X), y0 = Math.Min(pt1.Y, pt2.Y), x1 = Math.Max(pt1.X, pt2.X), y1 = Math.Max(pt1.Y, pt2.Y);
+            return Result(database.Model.Entities.Where(id => ((Entity)database[id]).Crosses(x0, y0, x1, y1)));
+        }
 
         static PromptSelectionResult Result(IEnumerable<ObjectId> ids)
         {
