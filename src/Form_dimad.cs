@@ -76,7 +76,7 @@ namespace sydanix
             //没选择任何选项或公差将默认后缀
             if (rab_pre.Checked == false && rab_suf.Checked == false)
             {
-                rab_suf.Select() ;
+                rab_suf.Checked = true ;
             }
 
             // The radio handlers run only when Checked actually changes, so a radio left at its

@@ -32,6 +32,7 @@ namespace sydanix
             Document cadapp = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
             Database cddb = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
             Editor ed = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
+            object cmdecho = Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("cmdecho");
             Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("cmdecho", 0);
             try
             {
@@ -95,6 +96,7 @@ namespace sydanix
                     //Status = 5100（返回事务处理时），Status = -5001（不返回时）选择对象事件为Cancel
                     if (prslt.Status != PromptStatus.OK && prslt.Value == null) return;
                 }
+                if (prslt.Value == null) return;
                 using (Transaction mytrans = cadapp.TransactionManager.StartTransaction())
                 {
                     foreach (SelectedObject sobj in prslt.Value)
@@ -153,11 +155,13 @@ namespace sydanix
                 }
 
             }
-            catch
+            catch (System.Exception ex)
             {
+                ed.WriteMessage("\n" + ex.Message);
             }
             finally
             {
+                Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("cmdecho", cmdecho);
                 ed.WriteMessage("\nztools write by author; qq:000000000 ^_^!");
             }
         }

@@ -50,9 +50,9 @@ namespace sydanix
 				}
 				
 			}
-			catch
+			catch(System.Exception ex)
 			{
-				
+				Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage("\n"+ex.Message);
 			}
 			finally
 			{
