@@ -126,12 +126,12 @@ namespace sydanix
 						// picks up anything passing through that end.
 						Point3d sp_p1=new Point3d(arc_spt.X+0.005,arc_spt.Y+0.005,0);
 						Point3d sp_p2=new Point3d(arc_spt.X-0.005,arc_spt.Y-0.005,0);
-						PromptSelectionResult sele_at_spt=Application.DocumentManager.MdiActiveDocument.Editor.SelectCrossingWindow(ucs_to_wcs(sp_p1),ucs_to_wcs(sp_p2));
+						PromptSelectionResult sele_at_spt=Application.DocumentManager.MdiActiveDocument.Editor.SelectCrossingWindow(wcs_to_ucs(sp_p1),wcs_to_ucs(sp_p2));
 							
 						Point3d arc_ept=arc.EndPoint;
 						Point3d ep_p1=new Point3d(arc_ept.X+0.005,arc_ept.Y+0.005,0);
 						Point3d ep_p2=new Point3d(arc_ept.X-0.005,arc_ept.Y-0.005,0);
-						PromptSelectionResult sele_at_ept=Application.DocumentManager.MdiActiveDocument.Editor.SelectCrossingWindow(ucs_to_wcs(ep_p1),ucs_to_wcs(ep_p2));
+						PromptSelectionResult sele_at_ept=Application.DocumentManager.MdiActiveDocument.Editor.SelectCrossingWindow(wcs_to_ucs(ep_p1),wcs_to_ucs(ep_p2));
 						
 						// Both windows must find something, or there can be no tangent line at
 						// that end.
@@ -207,12 +207,12 @@ namespace sydanix
 			return rt;
 		}
 
-		private static Point3d wcs_to_ucs(Point3d pt)
+		private static Point3d ucs_to_wcs(Point3d pt)
 		{
 			return pt.TransformBy(Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem);
 		}
 		
-		private static Point3d ucs_to_wcs(Point3d pt)
+		private static Point3d wcs_to_ucs(Point3d pt)
 		{
 			return pt.TransformBy(Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem.Inverse());
 		}
