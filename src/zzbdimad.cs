@@ -30,7 +30,6 @@ namespace sydanix
         public static void dimad()
         {
             Document cadapp = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
-            Database cddb = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
             Editor ed = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
             object cmdecho = Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("cmdecho");
             Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("cmdecho", 0);
