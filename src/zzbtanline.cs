@@ -31,9 +31,7 @@ namespace sydanix
 					sele_coll=Application.DocumentManager.MdiActiveDocument.Editor.GetSelection();
 					if(sele_coll.Status==PromptStatus.OK)
 					{
-						SelectionSet mysele;
-						mysele=sele_coll.Value;
-						foreach(SelectedObject obj in mysele)
+						foreach(SelectedObject obj in sele_coll.Value)
 						{
 							if(obj!=null)
 							{
@@ -192,13 +190,10 @@ namespace sydanix
 			bool rt=false;
 			try
 			{
-				bool reb=false;
 				// The same 0.008 applies as the equal-point limit for both distance and vector
 				// comparisons.
 				Tolerance to=new Tolerance(0.008,0.008);
-				reb=pt1.IsEqualTo(pt2,to);
-				if(reb)
-					rt=true;
+				rt=pt1.IsEqualTo(pt2,to);
 			}
 			catch
 			{
